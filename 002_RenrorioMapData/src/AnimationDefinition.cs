@@ -2,6 +2,11 @@ namespace Renrorio.MapData
 {
 	public class AnimationDefinition
 	{
+		/// <summary>
+		/// Seconds each frame of an idle animation is shown.
+		/// </summary>
+		public const float IdleTimeEach = 0.25f;
+
 		public readonly TileSheets TileSheet;
 		public readonly TileIndex TileStart;
 		public readonly int FrameSkip;

@@ -62,7 +62,15 @@ namespace Renrorio.MapData
         /// <summary>
         /// None is -1 so it never clashes with a real index.
         /// </summary>
-        None = -1
+        None = -1,
+
+        // The game's names for the same creatures.
+        Summoner = MainCharacter,
+        Shaedu = Archer,
+        Aeox = Tank,
+        Bloodfire = Bomber,
+        Zombie11 = BossZombie,
+        Reaper11 = BossReaper
     }
 
     public enum DialogScripts
@@ -218,7 +226,16 @@ namespace Renrorio.MapData
         Glade,
         Quest,
         Logo,
-        Awakening
+        Awakening,
+
+        // The game's names for the same songs, after the asset each is loaded from.
+        TitleLoop = Soulcaster2,
+        GameOver = Storybook,
+        Loss = DeathEmerges,
+        Victory = Untouched,
+        Boss = DeepFire,
+        FullWingMsx = Alliance,
+        SoulcasterTwoMerchant = Merchant2
     }
 
     public enum TileSheets
@@ -233,6 +250,10 @@ namespace Renrorio.MapData
         CursedWoods,
         ObsidianPit,
         StoneGarden,
+        Player,
+        Monsters,
+        Effects,
+        SoulcasterTwo,
         /// <summary>
         /// MAX equals the number of sheets; add new sheets above it.
         /// </summary>

@@ -219,11 +219,11 @@ namespace Renrorio.MapData
 
         /// <summary>
         /// Returns null only when the file is missing. Parse errors are not caught. The path is
-        /// FloorDataPath plus the name with no separator, while SaveToFile adds "/".
+        /// FloorDataPath, "/" and the name, as SaveToFile writes it.
         /// </summary>
         public static Floor FromFile(string floorName)
         {
-            string filename = FloorDataPath+floorName + ".floor.xml";
+            string filename = FloorDataPath + "/" + floorName + ".floor.xml";
             try
             {
                 using (FileStream stream = File.OpenRead(filename))
@@ -443,10 +443,9 @@ namespace Renrorio.MapData
                             checkArea.Y / 16 + TilesToCheck[checkPointsIndex].Y);
                 
                 CollisionTypes collision;
-                // GetUpperBound returns the last valid index, not the length, so the last column
-                // and row count as Wall here. On a 10-wide grid, X = 9 is treated as Wall.
-                if (currentBlockPosition.X >= this.collisionMap.GetUpperBound(0)
-                    || currentBlockPosition.Y >= this.collisionMap.GetUpperBound(1))
+                // Tiles past the last column or row count as Wall.
+                if (currentBlockPosition.X > this.collisionMap.GetUpperBound(0)
+                    || currentBlockPosition.Y > this.collisionMap.GetUpperBound(1))
                     collision = CollisionTypes.Wall;
                 else
                     collision = this.collisionMap[currentBlockPosition.X, currentBlockPosition.Y];
