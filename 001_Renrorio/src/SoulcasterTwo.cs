@@ -1,13 +1,11 @@
 using Microsoft.Xna.Framework;
 using Renrorio.Actors.Creatures;
-using Renrorio.Actors.Particles;
 using Renrorio.ContentMgmt;
 using Renrorio.Controls;
 using Renrorio.GameModes;
 using Renrorio.Graphics;
 using Renrorio.MapData;
 using Renrorio.Menus;
-using Renrorio.Shaku;
 
 namespace Renrorio
 {

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -26,7 +25,7 @@ namespace Renrorio.Menus
         {
             base.Update();
             TitleAnimator animator = _animator as TitleAnimator;
-            if (!animator.FadingToTransparent)
+            if (animator.FadingToTransparent)
             {
                 MouseCursor.Instance.Hidden = true;
                 // Shows the main menu once the logo is no longer in an earlier stage. While a

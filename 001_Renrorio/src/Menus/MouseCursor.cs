@@ -1,0 +1,9 @@
+namespace Renrorio.Menus
+{
+	class MouseCursor
+	{
+		public static readonly MouseCursor Instance = new MouseCursor();
+
+		public bool Hidden;
+	}
+}
