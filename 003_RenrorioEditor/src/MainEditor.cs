@@ -197,8 +197,9 @@ namespace Renrorio.Editor
             }
         }
 
-        void layerSelector1_EditModeChanged(object sender, LayerEditModes mode)
+        void layerSelector1_EditModeChanged(object sender, EditModes mode)
         {
+            editMode = mode;
             LayerEditorPanel.SetEditor(mode);
         }
 
