@@ -286,7 +286,7 @@ namespace Renrorio.Editor
 
         private void btnNewFloor_Click(object sender, EventArgs e)
         {
-            NewFloorDialog w = new NewFloorDialog();
+            using NewFloorDialog w = new NewFloorDialog();
             w.TileIndex = LayerEditorPanel.FloorLayerTileIndex;
 
             DialogResult result = w.ShowDialog();
