@@ -438,8 +438,7 @@ namespace Renrorio.MapData
             // tiles that are never checked.
             for (int checkPointsIndex = 0; checkPointsIndex < TilesToCheck.Length; checkPointsIndex++)
             {
-                MapGridPosition currentBlockPosition;
-                currentBlockPosition = new MapGridPosition(checkArea.X / 16 + TilesToCheck[checkPointsIndex].X, 
+                MapGridPosition currentBlockPosition = new MapGridPosition(checkArea.X / 16 + TilesToCheck[checkPointsIndex].X, 
                             checkArea.Y / 16 + TilesToCheck[checkPointsIndex].Y);
                 
                 CollisionTypes collision;

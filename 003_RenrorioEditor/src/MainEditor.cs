@@ -257,8 +257,7 @@ namespace Renrorio.Editor
         // Disables arrow keys
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            Keys keyCode = keyData;
-            switch(keyCode)
+            switch(keyData)
             {
                 case Keys.Left:
                 case Keys.Up:
@@ -275,7 +274,7 @@ namespace Renrorio.Editor
         {
             // Saves under the name selected in the list, so a floor must be loaded and a name
             // selected.
-            _floor.SaveToFile((comboSelectFloor.SelectedItem.ToString()));
+            _floor.SaveToFile(comboSelectFloor.SelectedItem.ToString());
         }
 
         private void comboSelectFloor_SelectedIndexChanged(object sender, EventArgs e)

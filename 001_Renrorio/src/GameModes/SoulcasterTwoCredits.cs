@@ -110,7 +110,7 @@ namespace Renrorio.GameModes
                 // Alpha goes from 0 at _scroll = -300 to 1 at _scroll = -400, e.g. _scroll = -350
                 // gives 0.5. Values outside 0..1 are passed as they stand to the Color
                 // constructor.
-                float alphaLevel = (float)(-_scroll - 300) / 100;
+                float alphaLevel = (-_scroll - 300) / 100;
                 return new Color(1, 1, 1, alphaLevel);
             }
         }

@@ -15,7 +15,7 @@ namespace Renrorio.Menus
         public override void Initialize()
         {
             _animator = new TitleAnimator();
-            (_animator as TitleAnimator).Initialize();
+            _animator.Initialize();
             base.Initialize();
 
             Window.SetDimensions(8 * 12, 8 * 18, 5, 12, WindowBorderStyles.Basic);
