@@ -21,9 +21,9 @@ namespace Renrorio
             }
             catch (Exception ex)
             {
-                using (CrashDebugGame game2 = new CrashDebugGame(ex))
+                using (CrashDebugGame crashGame = new CrashDebugGame(ex))
                 {
-                    game2.Run();
+                    crashGame.Run();
                 }
             }
         }

@@ -68,9 +68,7 @@ namespace Renrorio.MapData
         Summoner = MainCharacter,
         Shaedu = Archer,
         Aeox = Tank,
-        Bloodfire = Bomber,
-        Zombie11 = BossZombie,
-        Reaper11 = BossReaper
+        Bloodfire = Bomber
     }
 
     public enum DialogScripts

@@ -810,18 +810,18 @@ namespace Renrorio.MapData
             if (reader.MoveToContent() == XmlNodeType.Element && reader.LocalName == "MerchantPosition")
             {
                 MapGridPosition position = MapGridPosition.FromString(reader["GridPosition"]);
-                var ShopDef = new ShopDefinition();
-                ShopDef.GridPosition = position;
-                this._things.Add(ShopDef);
+                var shopDef = new ShopDefinition();
+                shopDef.GridPosition = position;
+                this._things.Add(shopDef);
                 reader.ReadStartElement();
             }
 
             if (reader.MoveToContent() == XmlNodeType.Element && reader.LocalName == "ExitPosition")
             {
                 MapGridPosition position = MapGridPosition.FromString(reader["GridPosition"]);
-                var ExitDef = new ExitDefinition();
-                ExitDef.GridPosition = position;
-                this._things.Add(ExitDef);
+                var exitDef = new ExitDefinition();
+                exitDef.GridPosition = position;
+                this._things.Add(exitDef);
                 reader.ReadStartElement();
             }
 

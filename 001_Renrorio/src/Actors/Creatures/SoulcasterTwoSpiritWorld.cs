@@ -433,8 +433,8 @@ namespace Renrorio.Actors.Creatures
                     stats.AttackSoundEffect = SoundEffects.ZombieAttack;
                     stats.DeathSoundEffect = SoundEffects.DeathMonsterZombie;
                     break;
-                case CreatureTypes.Zombie11:
-                    // Zombie11 shares the display name "Zombie" with the basic zombie, so the name
+                case CreatureTypes.BossZombie:
+                    // BossZombie shares the display name "Zombie" with the basic zombie, so the name
                     // cannot tell the two apart; use CreatureType instead.
                     stats.Name = "Zombie";
 
@@ -454,7 +454,7 @@ namespace Renrorio.Actors.Creatures
                     stats.MoveSpeed = 0.5f;
                     stats.AttackSoundEffect = SoundEffects.ZombieAttack;
                     stats.DeathSoundEffect = SoundEffects.DeathMonsterZombie;
-                    // FireImmunity is set only on Zombie11 here.
+                    // FireImmunity is set only on BossZombie here.
                     stats.FireImmunity = true;
                     break;
                 case CreatureTypes.ScaryZombie:
@@ -530,14 +530,14 @@ namespace Renrorio.Actors.Creatures
                     stats.AttackSoundEffect = SoundEffects.ReaperAttack;
                     stats.DeathSoundEffect = SoundEffects.DeathMonsterReaper;
                     break;
-                case CreatureTypes.Reaper11:
-                    // Reaper11 shares the display name "Reaper" with the basic reaper.
+                case CreatureTypes.BossReaper:
+                    // BossReaper shares the display name "Reaper" with the basic reaper.
                     stats.Name = "Reaper";
 
                     stats.FacingTileDef = new AnimationDefinition(TileSheets.Player, new TileIndex(0, 13), 1, IdleSpeed, AnimationDefinition.IdleTimeEach / 2);
                     stats.WalkingTileDef = new AnimationDefinition(TileSheets.Player, new TileIndex(0, 13), 2, 0, 1f / 16);
                     stats.AttackingTileDef = new AnimationDefinition(TileSheets.Player, new TileIndex(8, 13), 1, 0, 1f / 16);
-                    // Reaper11's death animation runs seven frames from the start of row 14,
+                    // BossReaper's death animation runs seven frames from the start of row 14,
                     // longer than the four-frame deaths elsewhere.
                     stats.DeathTileDef = new AnimationDefinition(TileSheets.Player, new TileIndex(0, 14), 7, 0, 1f / 16);
 
@@ -552,7 +552,7 @@ namespace Renrorio.Actors.Creatures
                     stats.MoveSpeed = 0.25f;
                     stats.AttackSoundEffect = SoundEffects.ReaperAttack;
                     stats.DeathSoundEffect = SoundEffects.DeathMonsterReaper;
-                    // ArrowImmunity is set only on Reaper11.
+                    // ArrowImmunity is set only on BossReaper.
                     stats.ArrowImmunity = true;
                     break;
                 case CreatureTypes.ScaryReaper:
